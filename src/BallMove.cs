@@ -19,8 +19,6 @@ public class BallMove : MonoBehaviour
         			{
         				Vector3 position = transform.position;
         				position.x = rayCastHit.point.x;
-        				transform.position = position;
-        				position = transform.position;
         				position.y = rayCastHit.point.y;
         				transform.position = position;
         			}
