@@ -13,8 +13,8 @@ public class General : MonoBehaviour {
 	
 	void Update () {
 		if (PlayerPrefs.GetInt ("GameOver") == 1) {
-			GameOver.gameObject.SetActive(true);
-			Off.gameObject.SetActive(false);
+			GameOver.SetActive(true);
+			Off.SetActive(false);
 			// The flag is reset so the panel swap happens once per game over.
 			PlayerPrefs.SetInt ("GameOver", 0);
 		}

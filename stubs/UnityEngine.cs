@@ -34,7 +34,6 @@ public class GameObject : Object {
 	public bool activeSelf = true;
 	public readonly List<Component> components = [];
 	public readonly Transform transform = new();
-	public GameObject gameObject => this;
 
 	public GameObject(string name) {
 		this.name = name;
