@@ -14,6 +14,6 @@ public class Finish : MonoBehaviour {
 		Application.LoadLevel("Main");
 	}
 	void Update () {
-		ScoreText.gameObject.GetComponent<TextMesh>().text = "Score : "+ PlayerPrefs.GetInt("Score");
+		ScoreText.text = "Score : "+ PlayerPrefs.GetInt("Score");
 	}
 }
